@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using Aiv.Fast2D;
+using OpenTK;
+using ggj_2017.Evbelor;
+
+namespace ggj_2017.Jaltevel
+{
+    /// <summary>
+    /// Main gameplay screen: player, platforms, rising noise, clouds and the win platform at the
+    /// top.
+    /// </summary>
+    public class PlayLevel : GameLevel
+    {
+        public Player player;
+
+        public WhiteNoise noise;
+
+        public Sprite b;
+        public Texture t;
+
+        
+
+        public PiattaformaVittoria vittoria;
+
+        public float safeDistance;
+        
+
+        public CloudsMgr clouds;
+        public TileManager tileManager;
+
+        public PlayLevel()
+        {
+            
+            clouds = new CloudsMgr();
+
+            tileManager = new TileManagerWithLevel();
+
+            // Starts 150 px above the bottom of the window, at a size of 25×50.
+            player = new Player(new Vector2(50, Game.window.Height-150), new Vector2(25, 50));
+
+            vittoria = new PiattaformaVittoria();
+
+            // Starts 400 px below the bottom of the window, so it only comes into view after
+            // rising a while.
+            noise = new WhiteNoise(new Vector2(-100, Game.window.Height + 400), new Vector2(0,0));
+
+
+            t = GfxMng.GetTexture("bg1");
+            // Background drawn at twice its texture size and moved up so it covers the whole climb
+            // up to the win platform.
+            b = new Sprite(t.Width*2, t.Height*2);
+            b.position = new Vector2(0, -2568f);
+
+            theme = Sound.GetAudio("WhiteNoise");
+        }
+
+        public override void Draw()
+        {
+            b.DrawTexture(t);
+            clouds.Draw();
+            player.Draw();
+            foreach(Tile i in tileManager.getPiattaformeVisibili())
+            {
+                i.Draw();
+            }
+            vittoria.Draw();
+            noise.Draw();
+        }
+
+        public override void Update()
+        {
+            clouds.Update();
+            vittoria.Update();
+
+            // The noise track volume depends on how close the noise is, set at the end of this
+            // update.
+            source.Stream(theme, Game.window.deltaTime, true);
+
+            noise.Update();
+            player.Update();
+            // Collisions are resolved before physics integration, and platform checks only after
+            // the tile manager updates.
+            PhysicsManager.CheckCollision();
+            PhysicsManager.Update();
+            tileManager.aggiornaTile(Game.window.deltaTime, player.Position.Y + player.Height); //TileManager si aggiorna alla posizione del player
+            List<Tile> visible =  tileManager.getPiattaformeVisibili(); //getPiattaformeVisibili rimuove le piattaforme che sono fuori dallo schermo
+            PhysicsManager.CheckCollisionWithPlatform(visible);//Siccome provassimo a controllare la collisione con tutti i tile, chiaramente il framework non saprebbe da sostenere una cosa del genere, quindi ho fatto sto metodo
+
+            foreach (Tile i in visible)
+            {
+                i.Update();
+            }
+
+            // Volume rises as the noise gets closer: at 350 px it is 0.5, at 0 px it is 1; beyond
+            // 700 px the formula goes below zero.
+            safeDistance = Math.Abs(noise.Position.Y - player.position.Y);
+            source.Volume = 1 - safeDistance / 700;
+        }
+
+        public override void Input()
+        {
+            player.Input();
+        }
+    }
+}
