@@ -31,6 +31,7 @@ namespace ggj_2017.Jaltevel
 
         public PlayLevel()
         {
+            PhysicsManager.RemoveAll();
             
             clouds = new CloudsMgr();
 
