@@ -1,3 +1,4 @@
+using Aiv.Audio;
 using Aiv.Fast2D;
 using ggj_2017.Jaltevel;
 using OpenTK;
@@ -42,6 +43,7 @@ namespace ggj_2017.Prirerel
             timer = 0;
             maxTimer = 5;
             theme = Sound.GetAudio("WhiteNoise");
+            source = new AudioSource(3);
             source.Volume = 0.5f;
             theme.Rewind();
             isButtonPressed = false;
@@ -65,8 +67,7 @@ namespace ggj_2017.Prirerel
             {
                 if (Game.window.GetKey(KeyCode.Return) || Game.window.JoystickBack(0))
                 {
-                    // Disposes of this source when leaving; init doesn't make a new one, so later
-                    // visits reuse the disposed source.
+                    // Disposes of this source when leaving; init makes a new one for the next visit.
                     source.Dispose();
                     Game.levels[0] = new MenuLevel();
                     Game.index = 0;
