@@ -11,11 +11,6 @@ namespace Aiv.Audio
 		internal string fileName;
 
 		/// <summary>
-		/// Seconds streamed since the start of the clip.
-		/// </summary>
-		internal float position;
-
-		/// <summary>
 		/// Reads the WAV file; a missing file throws.
 		/// </summary>
 		public AudioClip(string fileName)
@@ -24,9 +19,11 @@ namespace Aiv.Audio
 			this.fileName = fileName;
 		}
 
+		/// <summary>
+		/// Nothing to rewind: there is no playback position without a speaker.
+		/// </summary>
 		public void Rewind()
 		{
-			position = 0;
 		}
 	}
 
@@ -65,7 +62,6 @@ namespace Aiv.Audio
 				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "stream {0} volume {1}", clip.fileName, Volume));
 				streaming = clip;
 			}
-			clip.position += deltaTime;
 		}
 
 		public void Dispose()
