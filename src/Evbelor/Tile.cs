@@ -94,7 +94,7 @@ namespace ggj_2017.Evbelor
                 }
                 else if(tempoPassato >= tempoPassatoMax / 2 && tempoPassato < 3 * tempoPassatoMax / 4)
                 {
-                    sprite.DrawTexture(texture, (int)sprite.Width, 0, (int)sprite.Width, (int)sprite.Height - 1);
+                    sprite.DrawTexture(texture, (int)sprite.Width, 0, (int)sprite.Width, (int)sprite.Height);
                 }
                 else if(tempoPassato >= tempoPassatoMax / 4 && tempoPassato < tempoPassatoMax / 2 )
                 {

@@ -93,10 +93,10 @@ namespace ggj_2017.Jaltevel
                 i.Update();
             }
 
-            // Volume rises as the noise gets closer: at 350 px it is 0.5, at 0 px it is 1; beyond
-            // 700 px the formula goes below zero.
+            // Volume rises as the noise gets closer: at 350 px it is 0.5, at 0 px it is 1; from
+            // 700 px on it stays at 0.
             safeDistance = Math.Abs(noise.Position.Y - player.position.Y);
-            source.Volume = 1 - safeDistance / 700;
+            source.Volume = Math.Max(0, 1 - safeDistance / 700);
         }
 
         public override void Input()

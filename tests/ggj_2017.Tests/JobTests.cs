@@ -105,7 +105,7 @@ namespace ggj_2017.Tests
 			Assert.InRange(output.IndexOf("play Assets/sounds/b1.wav volume 1.8"), 0, error);
 			Assert.InRange(output.IndexOf("play Assets/sounds/b2.wav volume 1.8"), 0, error);
 			Assert.True(output.IndexOf("play Assets/sounds/b1.wav", error) > error);
-			foreach (string frame in new[] { "0, 0, 40, 40", "40, 0, 40, 39", "80, 0, 40, 40", "120, 0, 40, 40" })
+			foreach (string frame in new[] { "0, 0, 40, 40", "40, 0, 40, 40", "80, 0, 40, 40", "120, 0, 40, 40" })
 			{
 				Assert.Matches(@"Piattaforma\.png at \(\d+, 366\) rect \(" + Regex.Escape(frame) + @"\)", output);
 			}
