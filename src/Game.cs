@@ -1,9 +1,9 @@
 using OpenTK;
 using System.Collections.Generic;
 using Aiv.Fast2D;
-using ggj_2017.Prirerel;
-using ggj_2017.Jaltevel;
-using ggj_2017.Evbelor;
+using ggj_2017.Screens;
+using ggj_2017.Levels;
+using ggj_2017.Tiles;
 
 namespace ggj_2017
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ggj_2017.Evbelor;
+using ggj_2017.Tiles;
 
 namespace ggj_2017
 {

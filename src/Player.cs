@@ -1,8 +1,8 @@
 using OpenTK;
 using Aiv.Fast2D;
-using ggj_2017.Evbelor;
-using ggj_2017.Prirerel;
-using ggj_2017.Jaltevel;
+using ggj_2017.Tiles;
+using ggj_2017.Screens;
+using ggj_2017.Levels;
 
 namespace ggj_2017
 {
@@ -235,7 +235,7 @@ namespace ggj_2017
 
 		public override void OnCollide( GameObject other )
 		{	
-			if (other is ggj_2017.Evbelor.PiattaformaVittoria) 
+			if (other is ggj_2017.Tiles.PiattaformaVittoria) 
 			{				
 				// A win requires landing on the platform from above while the sprite center is at
 				// Y -2000 or higher and X between 64 and 125. The landing flag must still be set,

@@ -1,6 +1,6 @@
 using System;
 using OpenTK;
-using ggj_2017.Evbelor;
+using ggj_2017.Tiles;
 
 namespace ggj_2017
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using ggj_2017.Jaltevel;
+using ggj_2017.Levels;
 using OpenTK;
 using Xunit;
 

@@ -1,6 +1,6 @@
 using System.IO;
 using Aiv.Fast2D;
-using ggj_2017.Evbelor;
+using ggj_2017.Tiles;
 using OpenTK;
 using Xunit;
 using static ggj_2017.Tests.GameLoop;

@@ -1,10 +1,10 @@
 using Aiv.Audio;
 using Aiv.Fast2D;
-using ggj_2017.Prirerel;
+using ggj_2017.Screens;
 using OpenTK;
 using OpenTK.Input;
 
-namespace ggj_2017.Jaltevel
+namespace ggj_2017.Levels
 {
     /// <summary>
     /// Main menu screen: Play, Credits and Exit, chosen by click zones, keyboard or joystick.

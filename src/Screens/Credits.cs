@@ -1,10 +1,10 @@
 using Aiv.Audio;
 using Aiv.Fast2D;
-using ggj_2017.Jaltevel;
+using ggj_2017.Levels;
 using OpenTK;
 using OpenTK.Input;
 
-namespace ggj_2017.Prirerel
+namespace ggj_2017.Screens
 {
     /// <summary>
     /// Credits screen; init can be called again to reset it each time the screen is entered.

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ggj_2017.Evbelor
+namespace ggj_2017.Tiles
 {
     /// <summary>
     /// Runs one level at a time: the level's platforms wait on their delays, then stay visible for

@@ -1,9 +1,9 @@
 using Aiv.Fast2D;
-using ggj_2017.Evbelor;
-using ggj_2017.Jaltevel;
+using ggj_2017.Tiles;
+using ggj_2017.Levels;
 using OpenTK;
 
-namespace ggj_2017.Prirerel
+namespace ggj_2017.Screens
 {
     /// <summary>
     /// Ending sequence after reaching the win platform: the camera pans up, the background

@@ -5,7 +5,7 @@ using OpenTK.Audio;
 using OpenTK.Input;
 using System;
 
-namespace ggj_2017.Evbelor
+namespace ggj_2017.Tiles
 {
     /// <summary>
     /// A platform or crate drawn from a horizontal sprite strip; frame N starts at x = N *

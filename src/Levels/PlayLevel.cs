@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using Aiv.Fast2D;
 using OpenTK;
-using ggj_2017.Evbelor;
+using ggj_2017.Tiles;
 
-namespace ggj_2017.Jaltevel
+namespace ggj_2017.Levels
 {
     /// <summary>
     /// Main gameplay screen: player, platforms, rising noise, clouds and the win platform at the

@@ -2,7 +2,7 @@ using OpenTK;
 using System;
 using System.Collections.Generic;
 
-namespace ggj_2017.Evbelor
+namespace ggj_2017.Tiles
 {
     public class TileManagerWithLevel : TileManager
     {

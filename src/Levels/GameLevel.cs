@@ -2,7 +2,7 @@ using Aiv.Fast2D;
 using Aiv.Audio;
 using OpenTK;
 
-namespace ggj_2017.Jaltevel
+namespace ggj_2017.Levels
 {
     //Classe base di tutti i livelli.
     public abstract class GameLevel

@@ -1,4 +1,4 @@
-namespace ggj_2017.Evbelor
+namespace ggj_2017.Tiles
 {
     /// <summary>
     /// A class, not a struct, so that changing Second inside a foreach changes the listed pair.

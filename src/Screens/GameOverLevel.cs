@@ -1,9 +1,9 @@
 using Aiv.Fast2D;
-using ggj_2017.Jaltevel;
+using ggj_2017.Levels;
 using OpenTK;
 using OpenTK.Input;
 
-namespace ggj_2017.Prirerel
+namespace ggj_2017.Screens
 {
     /// <summary>
     /// Game-over screen; Return or Start goes back to the menu with a fresh play level.
@@ -62,7 +62,7 @@ namespace ggj_2017.Prirerel
         /// </summary>
         public static void Reset()
         {
-            (Game.levels[1] as PlayLevel).tileManager = new Evbelor.TileManagerWithLevel();
+            (Game.levels[1] as PlayLevel).tileManager = new Tiles.TileManagerWithLevel();
             (Game.levels[1] as PlayLevel).player.rigidBody.Position = new Vector2(50, Game.window.Height-250);
             (Game.levels[1] as PlayLevel).player.rigidBody.SetXvelocity(0);
             (Game.levels[1] as PlayLevel).player.rigidBody.SetYvelocity(0);

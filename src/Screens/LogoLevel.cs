@@ -1,7 +1,7 @@
 using Aiv.Fast2D;
-using ggj_2017.Jaltevel;
+using ggj_2017.Levels;
 
-namespace ggj_2017.Prirerel
+namespace ggj_2017.Screens
 {
     /// <summary>
     /// Splash screen shown for 2 seconds, then moves to the menu (index 0).

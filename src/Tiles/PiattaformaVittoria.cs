@@ -1,7 +1,7 @@
 using Aiv.Fast2D;
 using OpenTK;
 
-namespace ggj_2017.Evbelor
+namespace ggj_2017.Tiles
 {
     //classe che rappresenta la piattaforma di vittoria, erede della classe gameobject
     public class PiattaformaVittoria : GameObject
