@@ -119,10 +119,9 @@ namespace ggj_2017
 			// Screen 1 must be a PlayLevel. The run is lost once the body's bottom reaches the
 			// noise: the level source is disposed, the screen switches to 2 and the camera returns
 			// to the origin.
-			PlayLevel temp = (PlayLevel)Game.levels [1];
 			if (rigidBody.Position.Y + rigidBody.geometry.Height >= ((PlayLevel)Game.levels [1]).noise.Position.Y) 
 			{
-				temp.source.Dispose ();
+				Game.levels [1].source.Dispose ();
 				IsActive = false;
 				Game.index = 2;
 				Game.camera.position = new Vector2 (0, 0);
@@ -235,7 +234,7 @@ namespace ggj_2017
 
 		public override void OnCollide( GameObject other )
 		{	
-			if (other is ggj_2017.Tiles.PiattaformaVittoria) 
+			if (other is PiattaformaVittoria) 
 			{				
 				// A win requires landing on the platform from above while the sprite center is at
 				// Y -2000 or higher and X between 64 and 125. The landing flag must still be set,

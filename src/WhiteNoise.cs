@@ -23,10 +23,10 @@ namespace ggj_2017
             // Negative because Y grows downward: the noise climbs about 32.5 pixels per second.
             speed = -32.5f;
             Twot = GfxMng.GetTexture("wnTwo");
-            Two = new Sprite((float)Game.window.Width*3, 200);
+            Two = new Sprite(Game.window.Width*3, 200);
             Two.position = new Vector2(position.X-200, position.Y);
 
-            Three = new Sprite((float)Game.window.Width*3, (float)Twot.Height);
+            Three = new Sprite(Game.window.Width*3, Twot.Height);
             Three.position = new Vector2(position.X, position.Y+100);
 
             // Sway cycle length; it drifts one way for 2.5 s, then the other way for 2.5 s.

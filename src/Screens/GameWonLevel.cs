@@ -155,7 +155,7 @@ namespace ggj_2017.Screens
             // it stops at -2568.
             if (timeCamera > 0.01f && Game.camera.position.Y>(-2568f))
             {
-                Game.camera.position.Y -= (float)0.8;
+                Game.camera.position.Y -= 0.8f;
                 aspettaCamera = true;
                 if(Game.camera.position.Y <= (-2568f))
                 {
