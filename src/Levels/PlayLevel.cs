@@ -16,8 +16,8 @@ namespace ggj_2017.Levels
 
         public WhiteNoise noise;
 
-        public Sprite b;
-        public Texture t;
+        public Sprite background;
+        public Texture backgroundTexture;
 
         
 
@@ -47,23 +47,23 @@ namespace ggj_2017.Levels
             noise = new WhiteNoise(new Vector2(-100, Game.window.Height + 400), new Vector2(0,0));
 
 
-            t = GfxMng.GetTexture("bg1");
+            backgroundTexture = GfxMng.GetTexture("bg1");
             // Background drawn at twice its texture size and moved up so it covers the whole climb
             // up to the win platform.
-            b = new Sprite(t.Width*2, t.Height*2);
-            b.position = new Vector2(0, -2568f);
+            background = new Sprite(backgroundTexture.Width*2, backgroundTexture.Height*2);
+            background.position = new Vector2(0, -2568f);
 
             theme = Sound.GetAudio("WhiteNoise");
         }
 
         public override void Draw()
         {
-            b.DrawTexture(t);
+            background.DrawTexture(backgroundTexture);
             clouds.Draw();
             player.Draw();
-            foreach(Tile i in tileManager.getPiattaformeVisibili())
+            foreach(Tile tile in tileManager.getPiattaformeVisibili())
             {
-                i.Draw();
+                tile.Draw();
             }
             vittoria.Draw();
             noise.Draw();
@@ -88,9 +88,9 @@ namespace ggj_2017.Levels
             List<Tile> visible =  tileManager.getPiattaformeVisibili(); //getPiattaformeVisibili rimuove le piattaforme che sono fuori dallo schermo
             PhysicsManager.CheckCollisionWithPlatform(visible);//Siccome provassimo a controllare la collisione con tutti i tile, chiaramente il framework non saprebbe da sostenere una cosa del genere, quindi ho fatto sto metodo
 
-            foreach (Tile i in visible)
+            foreach (Tile tile in visible)
             {
-                i.Update();
+                tile.Update();
             }
 
             // Volume rises as the noise gets closer: at 350 px it is 0.5, at 0 px it is 1; from

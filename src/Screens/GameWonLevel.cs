@@ -32,7 +32,7 @@ namespace ggj_2017.Screens
 
         public override void Draw()
         {
-            (Game.levels[1] as PlayLevel).b.DrawTexture((Game.levels[1] as PlayLevel).t);
+            (Game.levels[1] as PlayLevel).background.DrawTexture((Game.levels[1] as PlayLevel).backgroundTexture);
             (Game.levels[1] as PlayLevel).vittoria.Draw();
             // The ending only starts once the camera pan has begun; until then the first burn
             // frame is held.

@@ -148,10 +148,10 @@ namespace ggj_2017.Tiles
         private bool checkInsideCheck(int yPos)
         {
             bool b = false;
-            foreach (int time in posizioniCheckPoint)
+            foreach (int posizione in posizioniCheckPoint)
             {
                 // Half-open window of ±20 px, so checkpoint 300 matches y from 281 to 319.
-                if (yPos > time - 20 && yPos < time + 20)
+                if (yPos > posizione - 20 && yPos < posizione + 20)
                 {
                     b = true;
                 }
