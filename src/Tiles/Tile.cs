@@ -40,7 +40,7 @@ namespace ggj_2017.Tiles
             tempoPassato = tempoPassatoMax;
 
             rigidBody = new RigidBody(new Vector2(sprite.position.X,sprite.position.Y),this,true);
-            // Platforms hang in place; the true flag passed to RigidBody is kept as given.
+            // Platforms hang in place; the true flag keeps them out of PhysicsManager's body list.
             rigidBody.IsGravityAffected = false;
             rigidBody.Velocity = new Vector2(0, 0);
         }

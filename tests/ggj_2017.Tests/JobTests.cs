@@ -12,7 +12,7 @@ using static ggj_2017.Tests.GameLoop;
 namespace ggj_2017.Tests
 {
 	/// <summary>
-	/// One test for each job of shared/JOBS.md, through the game loop.
+	/// One test for each thing the game offers, through the game loop.
 	/// </summary>
 	public class JobTests
 	{

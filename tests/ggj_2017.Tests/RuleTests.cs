@@ -8,7 +8,7 @@ using static ggj_2017.Tests.GameLoop;
 namespace ggj_2017.Tests
 {
 	/// <summary>
-	/// The rules that the jobs rest on: menu zones, movement and forms, the win zone, collision
+	/// The rules that the screens rest on: menu zones, movement and forms, the win zone, collision
 	/// push-out, the melody levels and key edges.
 	/// </summary>
 	public class RuleTests
